@@ -78,17 +78,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
     public enum ShowFilterPanelMode { Default, Never }
 
-    public class FocusedRowChangedEventArgs : EventArgs
-    {
-        public FocusedRowChangedEventArgs(int prevFocusedRowHandle, int focusedRowHandle)
-        {
-            PrevFocusedRowHandle = prevFocusedRowHandle;
-            FocusedRowHandle = focusedRowHandle;
-        }
-
-        public int PrevFocusedRowHandle { get; }
-        public int FocusedRowHandle { get; }
-    }
+    public class FocusedRowChangedEventArgs : EventArgs { }
 
     public delegate void FocusedRowChangedEventHandler(object sender, FocusedRowChangedEventArgs e);
 
@@ -182,7 +172,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             CloseEditor();
             gridControl.Grid.EndEdit();
-            if (table != null && gridControl.Grid.BindingContext != null) gridControl.Grid.BindingContext[table].EndCurrentEdit();
+            if (table != null) gridControl.Grid.BindingContext[table].EndCurrentEdit();
         }
 
         public void Focus() => gridControl.Grid.Focus();
@@ -228,14 +218,13 @@ namespace DevExpress.XtraGrid.Views.Grid
         private void SetFocusedRow(int rowHandle)
         {
             if (rowHandle == focusedRowHandle) return;
-            var previous = focusedRowHandle;
             focusedRowHandle = rowHandle;
-            FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(previous, rowHandle));
+            FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs());
         }
 
         private RepositoryItem ItemFor(int column, int rowHandle)
         {
-            if (column < 0 || rowHandle < 0 || column >= Columns.Count) return null;
+            if (column < 0 || rowHandle < 0) return null;
             var args = new CustomRowCellEditEventArgs(Columns[column], rowHandle);
             CustomRowCellEdit?.Invoke(this, args);
             return args.RepositoryItem;

@@ -32,7 +32,7 @@ namespace Torvoza.Fgs.Agent
             var source = Load().Tables[table];
             var result = source.Clone();
             foreach (var row in match(source)) result.ImportRow(row);
-            if (columns.Trim() != "*") result = new DataView(result).ToTable(table, false, columns.Split(',').Select(c => c.Trim()).ToArray());
+            if (columns != "*") result = new DataView(result).ToTable(table, false, columns.Split(',').Select(c => c.Trim()).ToArray());
             var dataSet = new DataSet();
             dataSet.Tables.Add(result);
             return dataSet;

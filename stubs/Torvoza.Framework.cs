@@ -32,7 +32,6 @@ namespace Torvoza.Controls
         {
             var row = GetFocusedDataRow();
             if (e.KeyCode != Keys.Delete || !AllowDeleteRow || row == null) return;
-            e.Handled = true;
             if (ShowDeleteMessage && XtraMessageBox.Show("确认删除？", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) != DialogResult.Yes) return;
             GridControl.Grid.CancelEdit();
             row.Delete();
@@ -54,7 +53,7 @@ namespace Torvoza.Core
             return text == "1" || text.Equals("True", StringComparison.OrdinalIgnoreCase);
         }
 
-        public static DateTime ConvertToDateTime(object value) => value is DateTime date ? date : DateTime.TryParse(ConvertToString(value), out var result) ? result : DateTime.MinValue;
+        public static DateTime ConvertToDateTime(object value) => DateTime.TryParse(ConvertToString(value), out var result) ? result : DateTime.MinValue;
     }
 }
 

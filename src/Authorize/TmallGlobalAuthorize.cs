@@ -17,7 +17,7 @@ namespace Torvoza.Kingshop.ThirdPlatformManagementSetting.Authorize
 
         public bool GetSessionKey(string url, PlatformAuthorizeInfo info)
         {
-            var match = Regex.Match(url ?? "", @"[?#&]access_token=([^&#]+)");
+            var match = Regex.Match(url, @"[?#&]access_token=([^&#]+)");
             if (!match.Success)
             {
                 return false;
