@@ -19,7 +19,7 @@ namespace DevExpress.XtraGrid
     {
         private object dataSource;
         private BaseView mainView;
-        internal readonly DataGridView Grid = new DataGridView { Dock = DockStyle.Fill, AutoGenerateColumns = false, BackgroundColor = SystemColors.Window };
+        internal readonly DataGridView Grid = new BoundGrid { Dock = DockStyle.Fill, AutoGenerateColumns = false, BackgroundColor = SystemColors.Window };
 
         public GridControl() { Controls.Add(Grid); }
 
@@ -41,6 +41,16 @@ namespace DevExpress.XtraGrid
 
         public void BeginInit() { }
         public void EndInit() { }
+
+        /// <summary>
+        /// Mono's grid starts its new row (marked *) with AddNew on the bound list as soon as the
+        /// row is entered, and ends it with the first cell's edit, which loses what is typed. The
+        /// view adds the table's row itself, when an edit begins in the new row.
+        /// </summary>
+        private class BoundGrid : DataGridView
+        {
+            protected override void OnUserAddedRow(DataGridViewRowEventArgs e) { }
+        }
     }
 }
 
@@ -242,8 +252,28 @@ namespace DevExpress.XtraGrid.Views.Grid
                 if (!binding && grid.CurrentCell != null) SetFocusedRow(grid.CurrentCell.RowIndex);
             };
             grid.KeyDown += (s, e) => OnGridKeyDown(e);
+            // Mono focuses a clicked grid only while its form holds the focus, which it no longer
+            // does once a message box, or a cell's editing control that had the focus, has closed.
+            grid.MouseDown += (s, e) => grid.Focus();
+            // An open editor stays where it was drawn, so on a scroll it is closed, its value kept,
+            // and the grid takes back its focus.
+            grid.Scroll += (s, e) =>
+            {
+                if (editor == null) return;
+                CloseEditor();
+                grid.Focus();
+            };
             grid.CellBeginEdit += (s, e) =>
             {
+                if (e.RowIndex == grid.NewRowIndex)
+                {
+                    // The new row's edit moves to a row added to the table, in its place.
+                    e.Cancel = true;
+                    table.Rows.Add(table.NewRow());
+                    grid.CurrentCell = grid[e.ColumnIndex, e.RowIndex];
+                    grid.BeginEdit(true);
+                    return;
+                }
                 var item = ItemFor(e.ColumnIndex, e.RowIndex);
                 if (item == null) return;
                 e.Cancel = true;

@@ -19,8 +19,13 @@ namespace ThirdPlatformManagementSetting.Tests
                 var form = session.Open();
                 Fill(form, "shopify", "Shop A", "key1", "secret1", "sess1", "shop1");
                 Option(form, "Third_PushSalesOrders")["Data"] = false;
-                AddCustom(form, "", "");
-                AddCustom(form, " Color ", "red");
+                // A row begun and left with Escape stays blank until the save drops it.
+                var grid = Grid(form, "dgCustomisationOptions");
+                ClickCell(grid, "Name", grid.NewRowIndex);
+                Type(form, "x");
+                Press(form, Keys.Escape);
+                TypeCustom(form, null, " Color ", "red");
+                TypeCustom(form, null, "Size", "L");
                 Click(form, "保存");
 
                 var autoId = (string)form._drRowSelected["AutoID"];
@@ -31,8 +36,8 @@ namespace ThirdPlatformManagementSetting.Tests
                 Assert.Equal("1", values["PriorityDockingOnlineData"]);
                 Assert.Equal("0", values["Third_PushSalesOrders"]);
                 Assert.Equal("0", values["Third_VipGradeSubject"]);
-                var saved = store.Tables["ThirdPlatformCustomisationOptions"].AsEnumerable().Single();
-                Assert.Equal(new object[] { autoId, "Color", "red", 1 }, new[] { saved["AutoID"], saved["Name"], saved["Data"], saved["DisplayIndex"] });
+                var saved = store.Tables["ThirdPlatformCustomisationOptions"].AsEnumerable().Select(r => new[] { r["AutoID"], r["Name"], r["Data"], r["DisplayIndex"] });
+                Assert.Equal(new[] { new object[] { autoId, "Color", "red", 1 }, new object[] { autoId, "Size", "L", 2 } }, saved);
                 Assert.Equal("保存成功", session.Messages.Last());
             }
         }
@@ -104,15 +109,57 @@ namespace ThirdPlatformManagementSetting.Tests
                 Assert.Equal("【会员等级主体方】与【线上不计算积分】设置异常，请检查！", session.Messages.Last());
 
                 Option(form, "Third_VipGradeSubject")["Data"] = "1 - 线上会员等级";
-                var nameless = AddCustom(form, "", "red");
+                TypeCustom(form, null, null, "red");
                 Click(form, "保存");
                 Assert.Equal("自定义选项不能为空，请检查！", session.Messages.Last());
 
-                nameless["Name"] = "Color";
-                AddCustom(form, " color ", "blue");
+                TypeCustom(form, 0, "Color");
+                TypeCustom(form, null, " color ", "blue");
                 Click(form, "保存");
                 Assert.Equal("自定义选项重复，请检查！", session.Messages.Last());
                 Assert.Empty(session.Store().Tables["ThirdPlatformManagement"].Rows);
+                form.Close();
+            }
+        }
+
+        [Fact]
+        public void CustomRowIsDeletedWithTheDeleteKeyAfterRevert()
+        {
+            using (var session = new Session())
+            {
+                var form = session.Open();
+                Fill(form, "shopify", "desc", "key", "secret", "sess1", "shop1");
+                TypeCustom(form, null, "aa", "1");
+                TypeCustom(form, null, "bb", "2");
+                Click(form, "保存");
+
+                form = session.Open(session.Record((string)form._drRowSelected["AutoID"]));
+                AnswerInWindow(() => Click(form, "撤销"));
+                ClickCell(Grid(form, "dgCustomisationOptions"), "Name", 0);
+                Press(form, Keys.Delete);
+                Click(form, "保存");
+                var saved = session.Store().Tables["ThirdPlatformCustomisationOptions"].AsEnumerable().Single();
+                Assert.Equal(new object[] { "bb", "2", 1 }, new[] { saved["Name"], saved["Data"], saved["DisplayIndex"] });
+                Assert.Contains("确认删除？", session.Messages);
+            }
+        }
+
+        [Fact]
+        public void OpenCellEditorIsClosedWithItsValueWhenTheGridScrolls()
+        {
+            using (var session = new Session())
+            {
+                var form = session.Open();
+                var grid = Grid(form, "dgOptions");
+                ClickCell(grid, "Data", form._DsMain.Tables["ThirdPlatformOptions"].Rows.IndexOf(Option(form, "Third_PushHistoricalSalesOrders")));
+                var box = grid.Controls.OfType<CheckBox>().Single();
+                Click(box, box.ClientRectangle);
+                Wheel(form, -120);
+                Assert.Empty(grid.Controls.OfType<CheckBox>());
+                Assert.Equal(false, Option(form, "Third_PushHistoricalSalesOrders")["Data"]);
+                var offset = grid.VerticalScrollingOffset;
+                Wheel(form, 120);
+                Assert.True(grid.VerticalScrollingOffset < offset);
                 form.Close();
             }
         }
