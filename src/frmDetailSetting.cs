@@ -597,8 +597,8 @@ namespace Torvoza.Kingshop.ThirdPlatformManagementSetting
                 {
                     // ComboBox3 items are bare file names taken from the local Sound folder. They
                     // are prefixed so they are stored in the same "\Sound\name" form as File
-                    // options.
-                    if (!value.ToLower().Contains("\\sound\\"))
+                    // options; an empty value stays empty.
+                    if (!string.IsNullOrWhiteSpace(value) && !value.ToLower().Contains("\\sound\\"))
                     {
                         value = "\\Sound\\" + value;
                     }
@@ -766,10 +766,14 @@ namespace Torvoza.Kingshop.ThirdPlatformManagementSetting
                     tag_filter = Torvoza.Core.ConvertService.ConvertToString(drProp["Tag"]);
                 }
                 FolderDlg.Filter = tag_filter;
+                // Keeps the working directory, under which ChannelOptionsGetFileName finds the Sound
+                // folder.
+                FolderDlg.RestoreDirectory = true;
                 if (FolderDlg.ShowDialog() == DialogResult.OK)
                 {
                     drProp["Data"] = FolderDlg.FileName;
                 }
+                FolderDlg.Dispose();
             }
         }
         private void rItemButtonEditPath_ButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
@@ -793,6 +797,7 @@ namespace Torvoza.Kingshop.ThirdPlatformManagementSetting
                 {
                     drProp["Data"] = FolderDlg.SelectedPath;
                 }
+                FolderDlg.Dispose();
             }
         }
         /// <summary>

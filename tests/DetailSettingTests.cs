@@ -36,6 +36,7 @@ namespace ThirdPlatformManagementSetting.Tests
                 Assert.Equal("1", values["PriorityDockingOnlineData"]);
                 Assert.Equal("0", values["Third_PushSalesOrders"]);
                 Assert.Equal("0", values["Third_VipGradeSubject"]);
+                Assert.Equal("", values["Third_NoticeSound"]);
                 var saved = store.Tables["ThirdPlatformCustomisationOptions"].AsEnumerable().Select(r => new[] { r["AutoID"], r["Name"], r["Data"], r["DisplayIndex"] });
                 Assert.Equal(new[] { new object[] { autoId, "Color", "red", 1 }, new object[] { autoId, "Size", "L", 2 } }, saved);
                 Assert.Equal("保存成功", session.Messages.Last());
