@@ -44,10 +44,10 @@ namespace Torvoza.Kingshop.ThirdPlatformManagementSetting
 
 
 
-        bool flag = false;
+        bool sessionKeyFound = false;
         /// <summary>
-        /// flag is shared by both browser handlers and read in FormClosing; only a true value turns
-        /// the close into DialogResult.OK, so any other close reports cancel.
+        /// sessionKeyFound is shared by both browser handlers and read in FormClosing; only a true
+        /// value turns the close into DialogResult.OK, so any other close reports cancel.
         /// </summary>
         private void chromeWebBrowser1_BrowserDocumentCompleted(object sender, EventArgs e)
         {
@@ -59,21 +59,21 @@ namespace Torvoza.Kingshop.ThirdPlatformManagementSetting
                 }
                 // Runs after every page load; returning true means currentPlatformInfo now holds
                 // the session key.
-                flag=_platform.GetSessionKey(chromeWebBrowser1.Url, currentPlatformInfo);
-                if (flag)
+                sessionKeyFound=_platform.GetSessionKey(chromeWebBrowser1.Url, currentPlatformInfo);
+                if (sessionKeyFound)
                 {
                     this.Close();
                 }
             }
             catch (Exception)
             {
-                flag = false;
+                sessionKeyFound = false;
                 this.Close();
             }
         }
         private void frmAuthorize_FormClosing(object sender, FormClosingEventArgs e)
         {
-            if (flag)
+            if (sessionKeyFound)
             {
                 this.DialogResult = DialogResult.OK;
             }
@@ -82,12 +82,12 @@ namespace Torvoza.Kingshop.ThirdPlatformManagementSetting
         private void chromeWebBrowser1_BrowserUrlChange(object sender, Sashulin.UrlChangeEventArgs e)
         {
             // Only platforms that implement IUrlChangeProcess check on address changes; for others
-            // flag keeps its last value here.
+            // sessionKeyFound keeps its last value here.
             if (_platform is IUrlChangeProcess)
             {
-                flag=(_platform as IUrlChangeProcess).GetSessionKeyUrlChangeProcess(chromeWebBrowser1.Url, currentPlatformInfo);
+                sessionKeyFound=(_platform as IUrlChangeProcess).GetSessionKeyUrlChangeProcess(chromeWebBrowser1.Url, currentPlatformInfo);
             }
-            if (flag)
+            if (sessionKeyFound)
             {
                 this.Close();
             }
