@@ -757,7 +757,7 @@ namespace Torvoza.Kingshop.ThirdPlatformManagementSetting
                 {
                     return;
                 }
-                OpenFileDialog FolderDlg = new OpenFileDialog();
+                OpenFileDialog FileDlg = new OpenFileDialog();
                 string tag_filter = string.Empty;//选项显示文件过滤
                 // The option's Tag, when that column exists, supplies the file dialog filter. An
                 // empty Tag means no filter.
@@ -765,15 +765,15 @@ namespace Torvoza.Kingshop.ThirdPlatformManagementSetting
                 {
                     tag_filter = Torvoza.Core.ConvertService.ConvertToString(drProp["Tag"]);
                 }
-                FolderDlg.Filter = tag_filter;
+                FileDlg.Filter = tag_filter;
                 // Keeps the working directory, under which ChannelOptionsGetFileName finds the Sound
                 // folder.
-                FolderDlg.RestoreDirectory = true;
-                if (FolderDlg.ShowDialog() == DialogResult.OK)
+                FileDlg.RestoreDirectory = true;
+                if (FileDlg.ShowDialog() == DialogResult.OK)
                 {
-                    drProp["Data"] = FolderDlg.FileName;
+                    drProp["Data"] = FileDlg.FileName;
                 }
-                FolderDlg.Dispose();
+                FileDlg.Dispose();
             }
         }
         private void rItemButtonEditPath_ButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
