@@ -273,7 +273,7 @@ namespace Torvoza.Kingshop.ThirdPlatformManagementSetting
                 Torvoza.Eip.BusinessCommon.ShowMessage("平台不能为空", "");
                 return false;
             }
-            if (string.IsNullOrWhiteSpace(Torvoza.Core.ConvertService.ConvertToString(txtPlatformDesc.Text)))
+            if (string.IsNullOrWhiteSpace(txtPlatformDesc.Text))
             {
                 Torvoza.Eip.BusinessCommon.ShowMessage("平台描述不能为空", "");
                 return false;
@@ -284,22 +284,22 @@ namespace Torvoza.Kingshop.ThirdPlatformManagementSetting
                 return false;
             }
             // AppKey, AppSecret, SessionKey and shop id are required only for connection type 1.
-            if (Torvoza.Core.ConvertService.ConvertToString(luePlatformType.EditValue) == "1" && string.IsNullOrWhiteSpace(Torvoza.Core.ConvertService.ConvertToString(txtAppKey.Text)))
+            if (Torvoza.Core.ConvertService.ConvertToString(luePlatformType.EditValue) == "1" && string.IsNullOrWhiteSpace(txtAppKey.Text))
             {
                 Torvoza.Eip.BusinessCommon.ShowMessage("AppKey不能为空", "");
                 return false;
             }
-            if (Torvoza.Core.ConvertService.ConvertToString(luePlatformType.EditValue) == "1" && string.IsNullOrWhiteSpace(Torvoza.Core.ConvertService.ConvertToString(txtAppSecret.Text)))
+            if (Torvoza.Core.ConvertService.ConvertToString(luePlatformType.EditValue) == "1" && string.IsNullOrWhiteSpace(txtAppSecret.Text))
             {
                 Torvoza.Eip.BusinessCommon.ShowMessage("AppSecret不能为空", "");
                 return false;
             }
-            if (Torvoza.Core.ConvertService.ConvertToString(luePlatformType.EditValue) == "1" && string.IsNullOrWhiteSpace(Torvoza.Core.ConvertService.ConvertToString(txtSessionKey.Text)))
+            if (Torvoza.Core.ConvertService.ConvertToString(luePlatformType.EditValue) == "1" && string.IsNullOrWhiteSpace(txtSessionKey.Text))
             {
                 Torvoza.Eip.BusinessCommon.ShowMessage("SessionKey不能为空", "");
                 return false;
             }
-            if (Torvoza.Core.ConvertService.ConvertToString(luePlatformType.EditValue) == "1" && string.IsNullOrWhiteSpace(Torvoza.Core.ConvertService.ConvertToString(txtShopID.Text)))
+            if (Torvoza.Core.ConvertService.ConvertToString(luePlatformType.EditValue) == "1" && string.IsNullOrWhiteSpace(txtShopID.Text))
             {
                 Torvoza.Eip.BusinessCommon.ShowMessage("店铺id不能为空", "");
                 return false;
